@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class TireMove : MonoBehaviour
+{
+public GameObject[] wheels;
+
+	void update ()
+	{
+		// wheels needs at least four entries.
+		for (int i = 0; i < 4; i++) {
+			wheels [i].transform.Rotate (Vector3.right *1f,Space.Self);
+		}
+	}
+}
