@@ -19,6 +19,7 @@ public class CameraController : MonoBehaviour {
 	void Start () {
 		
 		compos = new Vector3(0,2.5f,-2f);
+		SetDefaultCamPos(GameObject.FindGameObjectWithTag("Maincar"));
 	}
 	
 	/// <summary>

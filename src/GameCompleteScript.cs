@@ -82,9 +82,10 @@ public class GameCompleteScript :  MonoBehaviour {
 		timerTextFinal.GetComponent<Text>().text = timer.GetComponent<Text>().text;
 		timer.SetActive(false);
 		
-		// With elapsed seconds t, this is 2t + 2180 plus the saved score, so 90 s gives 2360 plus
-		// the saved score. min and secnd are assigned only in LevelFail and TimeUp, so otherwise
-		// both are 0.
+		secnd = (int)time.sec;
+		min = time.min;
+		// With t seconds left on the timer, this is 2t + 2180 plus the saved score, so 90 s left
+		// gives 2360 plus the saved score.
 		scre = (((min * 60) + secnd)* 3) + ( 180 - (((min * 60) + secnd))) + 2000  + PlayerPrefs.GetInt("score");
 		
 		// done limits unlocking, saving and the level advance to one run. The ad, dialog and clip

@@ -70,8 +70,16 @@ public class GameController : MonoBehaviour {
 				
 	}
 	
+	/// <summary>
+	/// Takes over obj, the vehicle that SelectVehicle has just made the "Maincar", as Start takes
+	/// the first one.
+	/// </summary>
 	public void SetControllers(GameObject  obj)
-	{}
+	{
+		vehicle = obj;
+		CarInput = obj.GetComponent<EVP.VehicleStandardInput> ();
+		backlights = obj.transform.FindChild ("Componets") ? obj.transform.FindChild ("Componets").GetChild (0).gameObject : null;
+	}
 
 	
 	// Update is called once per frame

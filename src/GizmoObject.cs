@@ -10,14 +10,13 @@ public class GizmoObject : MonoBehaviour {
 	
 	void OnDrawGizmos() {
 		
-		// GSize appears in both the matrix scale and the cube size, so the drawn edge is GSize
-		// squared: 2 gives 4.
+		// The matrix scales by GSize, so a unit cube in it has an edge of GSize.
 		Matrix4x4 rotationMatrix = Matrix4x4.TRS (transform.position, transform.rotation, Vector3.one * GSize);
 		Gizmos.matrix = rotationMatrix;
 		Gizmos.color = GColor;
 
 			
-		Gizmos.DrawCube (Vector3.zero, Vector3.one * GSize);
+		Gizmos.DrawCube (Vector3.zero, Vector3.one);
 	}
 	
 }

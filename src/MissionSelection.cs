@@ -19,9 +19,9 @@ public class MissionSelection : MonoBehaviour {
 
         // Written on every visit to this screen.
         PlayerPrefs.SetInt("FirstCycle",1);
-        // Reads "LevelNumber", a different key from "LevelNo" used elsewhere. Below 3 both
-        // missions are locked; from 3 to 5 mission 2 opens; 6 and over opens both.
-        is_mission_locked = PlayerPrefs.GetInt("LevelNumber");
+        // The level reached, "LevelNo". Below 3 both missions are locked; from 3 to 5 mission 2
+        // opens; 6 and over opens both.
+        is_mission_locked = PlayerPrefs.GetInt("LevelNo");
         if (is_mission_locked < 3)
         {
             mission2_lock.SetActive(true);

@@ -12,6 +12,7 @@ public class SelectVehicle : MonoBehaviour
 	/// </summary>
 	public static int vehiclenumber=0;
 	public CameraController camcontrol;
+	public GameController gamecontrol;
 	// Use this for initialization
 	void Start ()
 	{
@@ -136,7 +137,8 @@ public class SelectVehicle : MonoBehaviour
 	}
 	/// <summary>
 	/// Only one vehicle carries the "Maincar" tag: the previous one is untagged first. -1 in
-	/// Constants.Activevehcilenum means no vehicle has been chosen yet.
+	/// Constants.Activevehcilenum means no vehicle has been chosen yet. The camera and the controls
+	/// follow the new vehicle.
 	/// </summary>
 	public void SeLectVehicle(int i)
 	{
@@ -150,6 +152,7 @@ public class SelectVehicle : MonoBehaviour
 		Constants.Activevehcilenum = i;
 		// The camera is reset to the newly active vehicle.
 		camcontrol.SetDefaultCamPos (vehicles [Constants.Activevehcilenum]);
+		gamecontrol.SetControllers (vehicles [i]);
 	}
 
 	/// <summary>

@@ -4,7 +4,7 @@ public class TireMove : MonoBehaviour
 {
 public GameObject[] wheels;
 
-	void update ()
+	void Update ()
 	{
 		// wheels needs at least four entries.
 		for (int i = 0; i < 4; i++) {
