@@ -43,12 +43,12 @@ public class PerfectParking : MonoBehaviour
 			
 
 			// done keeps the fill from re-arming while the car stays in the bay. Any bay exit
-			// clears it.
+			// clears it, which holds the fill until all four bays are touched again.
 			if (park1 && park2 && park3 && park4 && !done) {
 				done = true;
 				parkingstart = true;
 			}
-			if (parkingstart) {
+			if (parkingstart && done) {
 				
 				// The fill grows 0.01 per frame, so about 100 frames to full. Image clamps
 				// fillAmount to 0..1, so the equality test below can reach exactly 1.

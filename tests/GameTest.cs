@@ -41,6 +41,7 @@ public abstract class GameTest : IDisposable
 	protected static GameController Play (int level, bool start = true)
 	{
 		PlayerPrefs.SetInt ("LevelNo", level);
+		PlayerPrefs.SetInt ("UnLockedLevels", level);
 		Load ("GamePlay");
 		if (start)
 			Player.StartLevel ();
