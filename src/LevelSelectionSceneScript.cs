@@ -82,9 +82,9 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 			PlayerPrefs.SetInt("LevelNo",temp +1);
 			PlayerPrefs.Save();
 			loading.SetActive(true);
-			// Scene index is level index + 2, so the first level loads build scene 2; the build
-			// order must match this.
-			Application.LoadLevel(temp+2);
+			// Every level plays in the one gameplay scene: the next build scene is the loading
+			// scene, as for the level buttons below.
+			Application.LoadLevel(Application.loadedLevel+1);
 		}
 		else 
 		{

@@ -53,6 +53,8 @@ public class MenuTests : GameTest
 		Assert.True (menu.setting_dialogue.activeSelf);
 		menu.Tilt ();
 		Assert.False (menu.setting_dialogue.activeSelf);
+		menu.MoreApp ();
+		Assert.Contains ("Application.OpenURL market://search", Log);
 		menu.Play ();
 		Engine.Step ();
 		Assert.Equal ("MissionSelection", Scene);
@@ -161,6 +163,10 @@ public class MenuTests : GameTest
 		Assert.Equal ("LevelSelection", Scene);
 		Assert.Equal (1, PlayerPrefs.GetInt ("LevelNo"));
 		Assert.False (levels.loading.activeSelf);
+		Engine.Tap (Scenes.LevelPicture (2));
+		Engine.Step ();
+		Assert.Equal (3, PlayerPrefs.GetInt ("LevelNo"));
+		Assert.Equal ("Loading", Scene);
 	}
 
 	[Fact]

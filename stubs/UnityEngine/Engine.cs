@@ -210,7 +210,6 @@ namespace UnityEngine
 		static bool Ready (Coroutine c) => c.wait switch {
 			WaitForSeconds _ => Time.time >= c.until,
 			AsyncOperation a => a.isDone,
-			Coroutine inner => inner.done,
 			_ => true
 		};
 

@@ -9,7 +9,6 @@ namespace UnityEngine
 		public float x, y, z;
 
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3 (float x, float y) : this (x, y, 0) { }
 
 		public static Vector3 zero => new Vector3 (0, 0, 0);
 		public static Vector3 one => new Vector3 (1, 1, 1);
@@ -21,11 +20,9 @@ namespace UnityEngine
 		public Vector3 normalized => magnitude > 0 ? this / magnitude : zero;
 
 		public static Vector3 Scale (Vector3 a, Vector3 b) => new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z);
-		public static float Distance (Vector3 a, Vector3 b) => (a - b).magnitude;
 
 		public static Vector3 operator + (Vector3 a, Vector3 b) => new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator - (Vector3 a, Vector3 b) => new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z);
-		public static Vector3 operator - (Vector3 a) => new Vector3 (-a.x, -a.y, -a.z);
 		public static Vector3 operator * (Vector3 a, float f) => new Vector3 (a.x * f, a.y * f, a.z * f);
 		public static Vector3 operator * (float f, Vector3 a) => a * f;
 		public static Vector3 operator / (Vector3 a, float f) => new Vector3 (a.x / f, a.y / f, a.z / f);
@@ -120,7 +117,7 @@ namespace UnityEngine
 
 	public enum Space { World, Self }
 
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 
 	public enum RuntimePlatform { LinuxPlayer, Android }
 }
