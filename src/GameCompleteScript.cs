@@ -111,7 +111,8 @@ public class GameCompleteScript :  MonoBehaviour {
 
 			Debug.Log("playerpref value in gamecomplete : "+PlayerPrefs.GetInt("LevelNo"));
 			
-			if(PlayerPrefs.GetInt("LevelNo") <= 10)
+			// Level 10 is the last, so LevelNo stays at 10 once it is completed.
+			if(PlayerPrefs.GetInt("LevelNo") < 10)
 			{
 				int a = PlayerPrefs.GetInt("LevelNo");
 				a = a + 1;

@@ -64,7 +64,7 @@ public class LevelSelection : MonoBehaviour {
 	void DefaultMissionSlection()
 	{
 		// defaultmissions needs one entry per vehicle index 0 to 4.
-		PlayerPrefs.SetString("mission",defaultmissions[PlayerPrefs.GetInt("vehicle")]);
+		PlayerPrefs.SetString("mission",defaultmissions[vehiclenum]);
 	}
 	void SetVehicleLock()
 	{

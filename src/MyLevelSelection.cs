@@ -142,8 +142,8 @@ public class MyLevelSelection : MonoBehaviour {
 		}
 		else if (name == "subPlay")
 		{
-			//Save Current Index of vehicle
-			PlayerPrefs.SetInt ("vehicle", selected_vehicle);
+			//Save Current Index of vehicle, apart from the owned tier in "vehicle"
+			PlayerPrefs.SetInt ("selected_vehicle", selected_vehicle);
 			// This loads the next scene in build order, so the gameplay scene must directly follow
 			// this one.
 			Application.LoadLevel (Application.loadedLevel+1);
@@ -154,39 +154,41 @@ public class MyLevelSelection : MonoBehaviour {
 
 	#region UnlockingCars
 	/// <summary>
-	/// Each threshold is tested against the score left after the earlier deductions. For example,
-	/// 5500 pays 2000 (3500 left), then 3000 (500 left), and stops with vehicle_index = 2.
+	/// Each threshold is tested against the score left after the earlier deductions, and a car
+	/// already owned is not paid for again. For example, 5500 pays 2000 (3500 left), then 3000
+	/// (500 left), and stops with vehicle_index = 2, which is saved as the owned tier.
 	/// </summary>
 	void unlockingCars()
 	{
-		if (PlayerPrefs.GetInt ("score") >= 2000)
+		if (vehicle_index < 1 && PlayerPrefs.GetInt ("score") >= 2000)
 		{
 			//unlocking 2nd car
 			vehicle_index = 1;
             PlayerPrefs.SetInt("score", PlayerPrefs.GetInt("score") - 2000);
 
         }
-        if (PlayerPrefs.GetInt ("score")>=3000)
+        if (vehicle_index < 2 && PlayerPrefs.GetInt ("score") >= 3000)
 		{
 			// unlocking 3rd
 			vehicle_index = 2;
             PlayerPrefs.SetInt("score", PlayerPrefs.GetInt("score") - 3000);
 
         }
-        if (PlayerPrefs.GetInt ("score")>=4000)
+        if (vehicle_index < 3 && PlayerPrefs.GetInt ("score") >= 4000)
 		{
 			//unlocking 4th
 			vehicle_index = 3;
             PlayerPrefs.SetInt("score", PlayerPrefs.GetInt("score") - 4000);
 
         }
-        if (PlayerPrefs.GetInt ("score") >= 5000)
+        if (vehicle_index < 4 && PlayerPrefs.GetInt ("score") >= 5000)
 		{
 			//unlocking 5th
 			vehicle_index = 4;
             PlayerPrefs.SetInt("score", PlayerPrefs.GetInt("score") - 5000);
 
         }
+		PlayerPrefs.SetInt ("vehicle", vehicle_index);
 	
 		}
 

@@ -140,7 +140,8 @@ public class PerfectParking : MonoBehaviour
 			camcontrol.RotateFreely ();
 			sound.playCollision();
 			controls.SetActive (false);
-			StartCoroutine (gameover());
+			// Run on gamecond, so that a bay exit (StopAllCoroutines) cannot cancel the level fail.
+			gamecond.StartCoroutine (gameover());
 		}
 	}
 

@@ -69,7 +69,7 @@ public class RewardedVideo : MonoBehaviour
     /// </summary>
     public void WatchVideo()
     {
-        if (!RewardedVideoHandler.instance.isRewardLoaded()) // this method check reward is ready to be shown or not
+        if (RewardedVideoHandler.instance.isRewardLoaded()) // this method check reward is ready to be shown or not
         {		
             RewardedVideoHandler.instance.ShowRewardBasedVideo(RewardedVideoType.TimeReward);
 			GetComponent<GameController> ().rewindbtns.transform.GetChild (1).gameObject.SetActive(true);

@@ -21,6 +21,7 @@ public abstract class GameTest : IDisposable
 		GameFinish.rate_us = false;
 		checkObstackle.done = false;
 		EVP.VehicleStandardInput.controls = 0;
+		RewardedVideoHandler.instance.loaded = false;
 		Scenes.Register ();
 	}
 

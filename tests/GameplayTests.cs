@@ -178,13 +178,14 @@ public class GameplayTests : GameTest
 	[Theory]
 	[InlineData (9, true)]
 	[InlineData (10, false)]
-	public void LevelCompleteHidesNextAfterLevelTen (int level, bool next)
+	public void LevelCompleteHidesNextAfterLevelTenAndStaysOnTheLastLevel (int level, bool next)
 	{
 		PlayerPrefs.SetInt ("UnLockedLevels", level);
 		GameController game = Play (level);
 		game.gamecond.LevelComp ();
+		Engine.Step ();
 		Assert.Equal (next, game.gamecond.NextBtn.activeSelf);
-		Assert.Equal (level + 1, PlayerPrefs.GetInt ("LevelNo"));
+		Assert.Equal (10, PlayerPrefs.GetInt ("LevelNo"));
 		Assert.Equal (level + 1, PlayerPrefs.GetInt ("UnLockedLevels"));
 	}
 
@@ -197,6 +198,7 @@ public class GameplayTests : GameTest
 		game.vehicle.SendMessage ("OnCollisionEnter", new Collision (Obj ("Traffic Car")));
 		Assert.Contains ("Audio: SoundManager plays collision", Log);
 		Assert.False (game.controllers.activeSelf);
+		game.vehicle.SendMessage ("OnTriggerExit", Player.NextPoint ().GetChild (0).GetComponent<Collider> ());
 		Engine.Run (1);
 		Assert.NotEqual (Vector3.forward.ToString (), view.TransformDirection (Vector3.forward).ToString ());
 		Engine.Run (4.9f);
@@ -262,14 +264,21 @@ public class GameplayTests : GameTest
 	}
 
 	[Fact]
-	public void WatchVideoWithNoVideoLoadedShowsTheRewindAndTheRewardClosesTheCrash ()
+	public void WatchVideoShowsALoadedVideoWithTheRewindElseFailsAndTheRewardClosesTheCrash ()
 	{
 		GameController game = Play (1);
 		game.crasheddialoge.SetActive (true);
 		RewardedVideo video = game.GetComponent<RewardedVideo> ();
 		video.WatchVideo ();
-		Assert.Contains ("Ad: no rewarded video loaded", Log);
+		Assert.True (game.gamecond.levelfail.activeSelf);
+		Assert.False (game.rewindbtns.activeSelf || game.crasheddialoge.activeSelf);
+		game.gamecond.levelfail.SetActive (false);
+		game.crasheddialoge.SetActive (true);
+		RewardedVideoHandler.instance.loaded = true;
+		video.WatchVideo ();
+		Assert.Contains ("Ad: show rewarded video TimeReward", Log);
 		Assert.True (game.rewindbtns.activeSelf);
+		Assert.False (game.gamecond.levelfail.activeSelf);
 		Assert.False (game.crasheddialoge.activeSelf || game.controllers.activeSelf);
 		game.crasheddialoge.SetActive (true);
 		game.SendMessage ("OnRewardedVideoComplete");

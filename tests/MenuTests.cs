@@ -179,6 +179,7 @@ public class MenuTests : GameTest
 		Assert.Equal ("0 / 25", selection.MissionText.text);
 		selection.nextVehicle ();
 		Assert.True (selection.vehicles.transform.GetChild (1).gameObject.activeSelf);
+		Assert.Equal ("vehicle1mission0", PlayerPrefs.GetString ("mission"));
 		Assert.False (selection.vehiclesLock.activeSelf);
 		Assert.True (selection.Missions.transform.GetChild (1).GetChild (1).GetChild (0).gameObject.activeSelf);
 		selection.SetMission ("vehicle1mission2");
@@ -239,7 +240,7 @@ public class MenuTests : GameTest
 		Assert.True (garage.canvases[0].activeSelf);
 		garage.otherBtnEvents ("subPlay");
 		Engine.Step ();
-		Assert.Equal (1, PlayerPrefs.GetInt ("vehicle"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("selected_vehicle"));
 		Assert.Equal ("Splash", Scene);
 		Load ("Garage");
 		Find<MyLevelSelection> ().back ();
@@ -248,7 +249,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void GarageRaisesTheCarTierInOrderAndShowsALockedCarLocked ()
+	public void GarageRaisesTheCarTierInOrderOnceAndShowsALockedCarLocked ()
 	{
 		PlayerPrefs.SetInt ("score", 5500);
 		Load ("Garage");
@@ -260,6 +261,13 @@ public class MenuTests : GameTest
 		Assert.False (garage.play.activeSelf);
 		Assert.True (garage.vehicles[3].activeSelf);
 		Assert.Equal (0, MyLevelSelection.selected_vehicle);
+		garage.unlockCars (0);
+		garage.otherBtnEvents ("subPlay");
+		Assert.Equal (0, PlayerPrefs.GetInt ("selected_vehicle"));
+		PlayerPrefs.SetInt ("score", 2500);
+		Load ("Garage");
+		Assert.Equal (2, Find<MyLevelSelection> ().vehicle_index);
+		Assert.Equal (2500, PlayerPrefs.GetInt ("score"));
 	}
 
 	[Fact]

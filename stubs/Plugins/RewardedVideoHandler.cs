@@ -1,5 +1,5 @@
-// Stand-in for the rewarded-video ad handler: it reaches no network, so no video is ever loaded;
-// a show request is only logged.
+// Stand-in for the rewarded-video ad handler: it reaches no network, so no video is loaded unless a
+// test sets loaded; a show request is only logged.
 using UnityEngine;
 
 public enum RewardedVideoType
@@ -11,7 +11,9 @@ public class RewardedVideoHandler
 {
 	public static RewardedVideoHandler instance = new RewardedVideoHandler ();
 
-	public bool isRewardLoaded () => false;
+	public bool loaded;
 
-	public void ShowRewardBasedVideo (RewardedVideoType type) => Debug.Log ("Ad: no rewarded video loaded to show for " + type);
+	public bool isRewardLoaded () => loaded;
+
+	public void ShowRewardBasedVideo (RewardedVideoType type) => Debug.Log ((loaded ? "Ad: show rewarded video " : "Ad: no rewarded video loaded to show for ") + type);
 }
