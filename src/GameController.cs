@@ -159,7 +159,7 @@ public class GameController : MonoBehaviour {
 				
 		}
 	
-	public void ResumebenableSteerControlstnClicked (){
+	public void ResumebtnClicked (){
 		pausedialog.SetActive (false);
 		sound1.playClickSound ();
 		Time.timeScale = 1;

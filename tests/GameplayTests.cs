@@ -330,7 +330,7 @@ public class GameplayTests : GameTest
 		Assert.Equal (0, Time.timeScale);
 		Assert.Equal (1, Constants.rateuscounter);
 		Assert.Contains ("Ad: show interstitial-on-gameplay-end", Log);
-		game.ResumebenableSteerControlstnClicked ();
+		game.ResumebtnClicked ();
 		Assert.False (game.pausedialog.activeSelf);
 		Assert.Equal (1, Time.timeScale);
 		game.pausebtnClicked ();
