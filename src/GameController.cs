@@ -260,16 +260,16 @@ public class GameController : MonoBehaviour {
 
 						if (vehicle.name != "Monster Truck") {
 								if (i <= 1) {
-										vehicle.transform.FindChild ("Tyre").transform.GetChild (i).GetChild (0).transform.transform.localPosition = new Vector3 (0, 0, 0);
-										vehicle.transform.FindChild ("Tyre").transform.GetChild (i).GetChild (0).transform.transform.localRotation = Quaternion.Euler (0, 270, 180);
+										vehicle.transform.FindChild ("Tyre").transform.GetChild (i).GetChild (0).transform.localPosition = new Vector3 (0, 0, 0);
+										vehicle.transform.FindChild ("Tyre").transform.GetChild (i).GetChild (0).transform.localRotation = Quaternion.Euler (0, 270, 180);
 								} else {
 					
-										vehicle.transform.FindChild ("Tyre").transform.GetChild (i).GetChild (0).transform.transform.localPosition = new Vector3 (0, 0, 0);
-										vehicle.transform.FindChild ("Tyre").transform.GetChild (i).GetChild (0).transform.transform.localRotation = Quaternion.Euler (0, 90, 0);
+										vehicle.transform.FindChild ("Tyre").transform.GetChild (i).GetChild (0).transform.localPosition = new Vector3 (0, 0, 0);
+										vehicle.transform.FindChild ("Tyre").transform.GetChild (i).GetChild (0).transform.localRotation = Quaternion.Euler (0, 90, 0);
 								}
 						} else {
-								vehicle.transform.FindChild ("Tyre").transform.GetChild (i).GetChild (0).transform.transform.localPosition = new Vector3 (0, 0, 0);
-								vehicle.transform.FindChild ("Tyre").transform.GetChild (i).GetChild (0).transform.transform.localRotation = Quaternion.Euler (0, 0, 0);
+								vehicle.transform.FindChild ("Tyre").transform.GetChild (i).GetChild (0).transform.localPosition = new Vector3 (0, 0, 0);
+								vehicle.transform.FindChild ("Tyre").transform.GetChild (i).GetChild (0).transform.localRotation = Quaternion.Euler (0, 0, 0);
 					
 						}
 				}

@@ -77,7 +77,7 @@ public class RewardedVideo : MonoBehaviour
             // show reward video here !
         }
         else {
-			GetComponent<GameController> ().gamecond.GetComponent<GameCompleteScript> ().levelfail.SetActive (true);
+			GetComponent<GameController> ().gamecond.levelfail.SetActive (true);
 			GetComponent<GameController>().rewindbtns.SetActive(false);
 
         }
