@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class SplashScreenScript : MonoBehaviour
 {
-	public SplashScreenScript ()
-	{
-	}
-
 	private void Start ()
 	{
 		// Invoke finds the method by name, so renaming replaceScene breaks the delay.
